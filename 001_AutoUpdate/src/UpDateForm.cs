@@ -65,7 +65,7 @@ namespace AutoUpdate
 
             try
             {
-                webCl.DownloadFile(strServerURL + "ReadUpdata.txt", "ReadUpdata.txt");
+                webCl.DownloadFile(strServerURL + "ReadUpdata.txt", Application.StartupPath + "\\ReadUpdata.txt");
                 StreamReader sr = new StreamReader(Application.StartupPath + "\\ReadUpdata.txt", Encoding.GetEncoding("gb2312"));
                 if (sr != null)
                 {
@@ -221,7 +221,7 @@ namespace AutoUpdate
             do
             {
 
-                processes = System.Diagnostics.Process.GetProcessesByName("VehicleTrackingClient");
+                processes = System.Diagnostics.Process.GetProcessesByName(Path.GetFileNameWithoutExtension(updconfig.AppName));
                 if (processes.Length > 0)
                 {
                     r = MessageBox.Show(checkMess, "运行提示", MessageBoxButtons.AbortRetryIgnore);
@@ -266,7 +266,7 @@ namespace AutoUpdate
             txtDownMessage.AppendText("正在清除临时文件.");
             ClearUpdateFiles();
             txtDownMessage.AppendText("完成清除临时文件.");
-            Application.Exit();
+            this.Close();
         }
         /// <summary>
         /// 下载更新文件
@@ -374,7 +374,7 @@ namespace AutoUpdate
                         txtDownMessage.AppendText("更新程序已停止.\r\n");
                         return;
                 }
-                j++;
+                j = updateFileIndexNow;
                 fstream = null;
                 wstream = null;
 
