@@ -118,11 +118,16 @@ sealed class Updater : IDisposable
         return asks.Value;
     }
 
-    /// <summary>Waits for the application to start from this folder and returns its arguments.</summary>
+    /// <summary>
+    /// Waits for the application to start from this folder, clicks one of its buttons to see it
+    /// ask (so it found its library), and returns its arguments.
+    /// </summary>
     public string[] StartedApp()
     {
         string[] args = null;
         Until(() => (args = AppArgs()) != null, "zalvarex.exe to start");
+        Click("会员信息删除");
+        Until(() => Window("Yes") != null, "zalvarex.exe to ask");
         return args;
     }
 

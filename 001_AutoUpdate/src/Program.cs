@@ -55,11 +55,11 @@ namespace AutoUpdate
             {
                 if (args.Length == 0)
                 {
-                    Process.Start(Application.StartupPath + "\\zalvarex.exe");
+                    Process.Start(System.IO.Path.Combine(Application.StartupPath, "zalvarex.exe"));
                 }
                 else
                 {
-                    Process.Start(Application.StartupPath + "\\zalvarex.exe", args[0].ToString());
+                    Process.Start(System.IO.Path.Combine(Application.StartupPath, "zalvarex.exe"), args[0].ToString());
                 }
 
             }

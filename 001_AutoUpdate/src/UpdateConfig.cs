@@ -127,7 +127,7 @@ namespace AutoUpdate
                 }
                 else
                 {
-                    return Application.StartupPath + "\\" + appName;
+                    return System.IO.Path.Combine(Application.StartupPath, appName);
                 }
 
             }
