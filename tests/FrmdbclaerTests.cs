@@ -17,6 +17,7 @@ public class FrmdbclaerTests : IDisposable
 {
     static readonly string[] Tables = { "member", "deposit", "jifen", "pays", "paydetails", "items", "itemskc", "wastebook", "emp_money" };
     readonly string dir = Path.Combine(Path.GetTempPath(), "frmdbclaer-" + Guid.NewGuid().ToString("N"));
+    string Database => "Data Source=" + Path.Combine(dir, "store.db");
     readonly frmdbclaer form = new frmdbclaer();
     readonly List<string> boxes = new List<string>();
 
@@ -113,7 +114,7 @@ public class FrmdbclaerTests : IDisposable
 
     void Sql(string sql)
     {
-        using (SqliteConnection conn = new SqliteConnection("Data Source=" + Path.Combine(dir, "store.db")))
+        using (SqliteConnection conn = new SqliteConnection(Database))
         using (SqliteCommand cmd = new SqliteCommand(sql, conn))
         {
             conn.Open();
@@ -125,7 +126,7 @@ public class FrmdbclaerTests : IDisposable
     Dictionary<string, string> Snapshot(params string[] skip)
     {
         Dictionary<string, string> rows = new Dictionary<string, string>();
-        using (SqliteConnection conn = new SqliteConnection("Data Source=" + Path.Combine(dir, "store.db")))
+        using (SqliteConnection conn = new SqliteConnection(Database))
         {
             conn.Open();
             foreach (string table in Tables.Except(skip))
