@@ -27,6 +27,7 @@ sealed class Updater : IDisposable
     readonly HttpListener listener = new HttpListener();
     readonly ManualResetEventSlim gate = new ManualResetEventSlim(true);
     string held;
+    Process process;
 
     public Updater(bool appInstalled = true)
     {
@@ -65,8 +66,6 @@ sealed class Updater : IDisposable
             }
         }) { IsBackground = true }.Start();
     }
-
-    public Process Process { get; private set; }
 
     /// <summary>Writes the release manifest that lists these files.</summary>
     public void Publish(string version, params string[] fileNames)
@@ -107,7 +106,7 @@ sealed class Updater : IDisposable
         // Started from another folder, as from a shortcut: AutoUpdate finds its files by its own folder.
         ProcessStartInfo start = new ProcessStartInfo("mono", "\"" + Path.Combine(Dir, "AutoUpdate.exe") + "\" " + arg) { WorkingDirectory = Path.GetTempPath(), UseShellExecute = false };
         start.EnvironmentVariables["MONO_IOMAP"] = "all";
-        Process = Process.Start(start);
+        process = Process.Start(start);
     }
 
     /// <summary>True when AutoUpdate asks (a Yes button shows), false when it starts the application.</summary>
@@ -227,7 +226,7 @@ sealed class Updater : IDisposable
         {
             try { Process.GetProcessById(int.Parse(cmd[0])).Kill(); } catch (Exception) { }
         }
-        if (Process != null) Process.WaitForExit(5000);
+        if (process != null) process.WaitForExit(5000);
         gate.Set();
         if (listener.IsListening) listener.Stop();
         Thread.Sleep(300);
