@@ -81,6 +81,9 @@ public class AutoUpdateTests
         using (Updater u = new Updater(appInstalled: false))
         {
             u.Publish("1.1.1.1", "zalvarex.exe", "XLuSharpLibrary.dll", "zh-CN\\readme.txt");
+            // Left in temp/ by an update whose window was closed midway, longer than the new file.
+            Directory.CreateDirectory(Path.Combine(u.Dir, "temp"));
+            File.WriteAllBytes(Path.Combine(u.Dir, "temp", "zalvarex.exe"), new byte[u.Files["zalvarex.exe"].Length + 1]);
             u.Start(Arg);
             u.Click("Yes");
 
@@ -119,6 +122,9 @@ public class AutoUpdateTests
 
             Assert.Equal("zalvarex.exe", u.Requests[sent]);
             u.Click("中断");
+            // Before the download has seen this pause, 下载 starts no second one.
+            u.Click("下载");
+            System.Threading.Thread.Sleep(1000);
             u.Release();
             u.WaitRequests("zalvarex.exe", 4);
             System.Threading.Thread.Sleep(1000);
@@ -135,11 +141,14 @@ public class AutoUpdateTests
     [Theory]
     [InlineData("missing.dll")]
     [InlineData("..\\outside.txt")]
+    [InlineData("broken.dll")]
     public void AFileThatCannotBeFetchedOrPlacedStopsTheUpdate(string file)
     {
         using (Updater u = new Updater(appInstalled: false))
         {
             u.Files["outside.txt"] = new byte[] { 1 };
+            u.Files["broken.dll"] = new byte[100000];
+            u.Broken = "broken.dll";
             u.Publish("1.1.1.1", "zalvarex.exe", file);
             u.Start(Arg);
             u.Click("Yes");
@@ -150,6 +159,7 @@ public class AutoUpdateTests
             Assert.False(File.Exists(Path.Combine(u.Dir, "zalvarex.exe")));
             Assert.False(File.Exists(Path.Combine(u.Dir, "outside.txt")));
             Assert.False(File.Exists(Path.Combine(u.Dir, "..", "outside.txt")));
+            Assert.DoesNotContain(Path.Combine(u.Dir, "temp"), u.OpenFiles());
         }
     }
 }

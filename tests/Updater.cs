@@ -27,6 +27,8 @@ sealed class Updater : IDisposable
     readonly HttpListener listener = new HttpListener();
     readonly ManualResetEventSlim gate = new ManualResetEventSlim(true);
     string held;
+    /// <summary>This file's connection is reset halfway.</summary>
+    public string Broken;
     Process process;
 
     public Updater(bool appInstalled = true)
@@ -152,6 +154,12 @@ sealed class Updater : IDisposable
         }
     }
 
+    /// <summary>What the file descriptors of the processes started from this folder point at.</summary>
+    public string OpenFiles()
+    {
+        return string.Concat(Processes().Select(cmd => Run("ls", "-l /proc/" + cmd[0] + "/fd")));
+    }
+
     /// <summary>Clicks the button of that name and, where it closes a message box, waits until it is gone.</summary>
     public void Click(string button)
     {
@@ -200,6 +208,11 @@ sealed class Updater : IDisposable
                 context.Response.StatusCode = 404;
                 return;
             }
+            if (path == Broken)
+            {
+                context.Response.Redirect(Cut(body) + path);
+                return;
+            }
             // A connection a request, as from a plain static server.
             context.Response.KeepAlive = false;
             context.Response.ContentLength64 = body.Length;
@@ -218,6 +231,26 @@ sealed class Updater : IDisposable
         {
             try { context.Response.Close(); } catch (Exception) { }
         }
+    }
+
+    /// <summary>A server of one request that sends half of this body, then resets the connection.</summary>
+    static string Cut(byte[] body)
+    {
+        TcpListener cut = new TcpListener(IPAddress.Loopback, 0);
+        cut.Start();
+        new Thread(() =>
+        {
+            using (Socket socket = cut.AcceptSocket())
+            {
+                socket.Receive(new byte[4096]);
+                socket.Send(Encoding.ASCII.GetBytes("HTTP/1.1 200 OK\r\nContent-Length: " + body.Length + "\r\n\r\n"));
+                socket.Send(body, body.Length / 2, SocketFlags.None);
+                Thread.Sleep(1000); // time to take the headers and open the temp file
+                socket.LingerState = new LingerOption(true, 0);
+            }
+            cut.Stop();
+        }) { IsBackground = true }.Start();
+        return "http://127.0.0.1:" + ((IPEndPoint)cut.LocalEndpoint).Port + "/";
     }
 
     public void Dispose()

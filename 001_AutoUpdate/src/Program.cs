@@ -76,7 +76,7 @@ namespace AutoUpdate
                         Application.Run(new UpDateForm(updCon, null));
                     }
                 }
-                else
+                else if (!CheckFile())
                 {
                     if (args.Length == 0)
                     {

@@ -70,6 +70,7 @@ namespace AutoUpdate
                 if (sr != null)
                 {
                     txtDownText.Text = sr.ReadToEnd();
+                    sr.Close();
                 }
             }
             catch (Exception ex)
@@ -90,6 +91,7 @@ namespace AutoUpdate
                 case runState.Cancel:
                     //判断当前状态,设置主按钮(btnUpdate)为停止按钮                      
                     nowState = runState.Run;
+                    isInterrupted = false;
                     txtDownMessage.Text = string.Empty;
                     upLoadFile = new upDateDelegate(DownUpdateFileManager);
                     t = upLoadFile.BeginInvoke(null, null);
@@ -103,6 +105,7 @@ namespace AutoUpdate
                     if (isInterrupted)
                     {
                         nowState = runState.Run;
+                        isInterrupted = false;
 
                         upLoadFile = new upDateDelegate(DownUpdateFileManager);
                         t = upLoadFile.BeginInvoke(null, null);
@@ -343,7 +346,7 @@ namespace AutoUpdate
                             {
                                 Directory.CreateDirectory(tempPath);
                             }
-                            fstream = new FileStream(tempFile, FileMode.OpenOrCreate, FileAccess.Write);
+                            fstream = new FileStream(tempFile, FileMode.Create, FileAccess.Write);
                             //调用文件下载函数
                             DownFile(updconfig.UpdateFiles[j].UpdateFileName, wstream, fstream, fileBytes);
                             wstream = webCl.OpenRead(strServerURL + updconfig.UpdateFiles[j].UpdateFileName);
@@ -351,6 +354,14 @@ namespace AutoUpdate
                         }
                         catch (Exception ex)
                         {
+                            if (wstream != null)
+                            {
+                                wstream.Close();
+                            }
+                            if (fstream != null)
+                            {
+                                fstream.Close();
+                            }
                             txtDownMessage.AppendText("更新文件:" + updconfig.UpdateFiles[j].UpdateFileName + "时发生异常:" + ex.Message + "\r\n");
                             updateFileIndexNow = 0;
                             nowState = runState.Cancel;

@@ -77,7 +77,7 @@ namespace AutoUpdate
                 XmlElement childXmlEle = null;
 
                 //循环添加所有的需要升级的文件名
-                foreach (XmlNode node in xmlNodeUP.ChildNodes)
+                foreach (XmlNode node in xmlNodeUP.SelectNodes("*"))
                 {
                     childXmlEle = (XmlElement)node;
                     UpdateFile childUpFile = new UpdateFile(childXmlEle.GetAttribute("FileName"));
