@@ -87,7 +87,7 @@ public class AutoUpdateTests
             u.Start(Arg);
             u.Click("Yes");
 
-            Assert.NotNull(Updater.Window(u.Url));
+            Updater.Until(() => Updater.Window(u.Url) != null, "the update window with the server's URL");
             Assert.NotNull(Updater.Window(Updater.Notes, whole: false));
             u.Click("下载");
             u.Click("Yes");
