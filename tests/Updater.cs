@@ -34,7 +34,7 @@ sealed class Updater : IDisposable
     public Updater(bool appInstalled = true)
     {
         DirectoryInfo bin = new DirectoryInfo(Built.TrimEnd(Path.DirectorySeparatorChar));
-        string autoUpdate = Path.Combine(bin.Parent.Parent.Parent.Parent.FullName, "001_AutoUpdate", "src", "bin", bin.Parent.Name, bin.Name);
+        string autoUpdate = Path.Combine(bin.Parent.Parent.Parent.Parent.FullName, "AutoUpdate", "bin", bin.Parent.Name, bin.Name);
         Directory.CreateDirectory(Dir);
         foreach (string file in Directory.GetFiles(autoUpdate))
         {
