@@ -59,7 +59,7 @@ namespace AutoUpdate
                 }
                 else
                 {
-                    Process.Start(System.IO.Path.Combine(Application.StartupPath, "zalvarex.exe"), args[0].ToString());
+                    Process.Start(System.IO.Path.Combine(Application.StartupPath, "zalvarex.exe"), args[0]);
                 }
 
             }
@@ -69,7 +69,7 @@ namespace AutoUpdate
                 {
                     if (args.Length > 0)
                     {
-                        Application.Run(new UpDateForm(updCon, args[0].ToString()));
+                        Application.Run(new UpDateForm(updCon, args[0]));
                     }
                     else
                     {
@@ -84,7 +84,7 @@ namespace AutoUpdate
                     }
                     else
                     {
-                        Process.Start(updCon.AppName, args[0].ToString());
+                        Process.Start(updCon.AppName, args[0]);
                     }
                 }
             }

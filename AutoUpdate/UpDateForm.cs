@@ -281,8 +281,6 @@ namespace AutoUpdate
         private void DownFile(string strFileName, Stream strFrom, FileStream fstrTo, byte[] fileByte)
         {
             int bytesSize = 0;
-            int downLoadFileByte = 0;
-            int AllDownLoadFileByte = 0;
             if (strFrom.CanRead)
             {
                 try
@@ -292,9 +290,7 @@ namespace AutoUpdate
                     do
                     {
                         bytesSize = strFrom.Read(fileByte, 0, fileByte.Length);
-                        AllDownLoadFileByte += bytesSize;   //每次读取的字节一直 加入到已经读的字节后面,
                         fstrTo.Write(fileByte, 0, bytesSize);
-                        downLoadFileByte += bytesSize;
                     }
                     while (bytesSize > 0 && nowState == runState.Run);
                 }

@@ -73,7 +73,6 @@ namespace AutoUpdate
 
             if (xmlNodeUP != null)
             {
-                int intUpdateFilesCount = xmlNodeUP.ChildNodes.Count;
                 XmlElement childXmlEle = null;
 
                 //循环添加所有的需要升级的文件名
