@@ -76,7 +76,7 @@ namespace AutoUpdate
                         Application.Run(new UpDateForm(updCon, null));
                     }
                 }
-                else if (!CheckFile())
+                else if (!IsAppFileMissing())
                 {
                     if (args.Length == 0)
                     {
@@ -97,7 +97,7 @@ namespace AutoUpdate
         /// <returns></returns>
         private static Boolean IsNeedUpdate(UpdateConfig updCon)
         {
-            if (CheckFile())
+            if (IsAppFileMissing())
             {
                 return true;
             }
@@ -140,7 +140,7 @@ namespace AutoUpdate
         /// 检测主程序文件是否不存在
         /// </summary>
         /// <returns>文件不存在时返回true</returns>
-        private static Boolean CheckFile()
+        private static Boolean IsAppFileMissing()
         {
             System.IO.FileInfo file = new System.IO.FileInfo(updCon.AppName);
             if (!file.Exists)

@@ -83,7 +83,7 @@ namespace AutoUpdate
         {
             tbcDown.SelectedIndex = 1;
 
-            upDateDelegate upLoadFile = null;
+            upDateDelegate downUpdateFiles = null;
             IAsyncResult t = null;
             CheckDirectory(Application.StartupPath + "\\temp\\");
             switch (nowState)
@@ -93,11 +93,11 @@ namespace AutoUpdate
                     nowState = runState.Run;
                     isInterrupted = false;
                     txtDownMessage.Text = string.Empty;
-                    upLoadFile = new upDateDelegate(DownUpdateFileManager);
-                    t = upLoadFile.BeginInvoke(null, null);
+                    downUpdateFiles = new upDateDelegate(DownUpdateFileManager);
+                    t = downUpdateFiles.BeginInvoke(null, null);
                     if (t.IsCompleted)
                     {
-                        upLoadFile.EndInvoke(t);
+                        downUpdateFiles.EndInvoke(t);
                     }
                     break;
                 case runState.Interrupted:
@@ -107,11 +107,11 @@ namespace AutoUpdate
                         nowState = runState.Run;
                         isInterrupted = false;
 
-                        upLoadFile = new upDateDelegate(DownUpdateFileManager);
-                        t = upLoadFile.BeginInvoke(null, null);
+                        downUpdateFiles = new upDateDelegate(DownUpdateFileManager);
+                        t = downUpdateFiles.BeginInvoke(null, null);
                         if (t.IsCompleted)
                         {
-                            upLoadFile.EndInvoke(t);
+                            downUpdateFiles.EndInvoke(t);
                         }
                     }
                     break;
@@ -275,13 +275,13 @@ namespace AutoUpdate
         /// 下载更新文件
         /// </summary>
         /// <param name="strFileName"></param>
-        /// <param name="strFrom"></param>
-        /// <param name="fstrTo"></param>
+        /// <param name="wstream"></param>
+        /// <param name="fstream"></param>
         /// <param name="fileByte"></param>
-        private void DownFile(string strFileName, Stream strFrom, FileStream fstrTo, byte[] fileByte)
+        private void DownFile(string strFileName, Stream wstream, FileStream fstream, byte[] fileByte)
         {
             int bytesSize = 0;
-            if (strFrom.CanRead)
+            if (wstream.CanRead)
             {
                 try
                 {
@@ -289,8 +289,8 @@ namespace AutoUpdate
                     txtDownMessage.AppendText("开始下载文件:" + strFileName + "\r\n");
                     do
                     {
-                        bytesSize = strFrom.Read(fileByte, 0, fileByte.Length);
-                        fstrTo.Write(fileByte, 0, bytesSize);
+                        bytesSize = wstream.Read(fileByte, 0, fileByte.Length);
+                        fstream.Write(fileByte, 0, bytesSize);
                     }
                     while (bytesSize > 0 && nowState == runState.Run);
                 }
@@ -299,8 +299,8 @@ namespace AutoUpdate
                     throw ex;
                 }
             }
-            strFrom.Close();
-            fstrTo.Close();
+            wstream.Close();
+            fstream.Close();
             if (nowState != runState.Run)
             {
                 return;

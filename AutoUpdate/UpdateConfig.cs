@@ -43,12 +43,12 @@ namespace AutoUpdate
             upDateServerURL = xmlEleServer.GetAttribute("URL");
 
             WebClient wcServerInf;
-            string tempFilePath;
+            string appDirPath;
             try
             {
                 wcServerInf = new WebClient();
-                tempFilePath = Assembly.GetExecutingAssembly().Location.Replace(Assembly.GetExecutingAssembly().ManifestModule.Name, "");//取执行程序目录
-                wcServerInf.DownloadFile(upDateServerURL + "AutoUpdate.xml", tempFilePath + "AutoUpdate.xml");
+                appDirPath = Assembly.GetExecutingAssembly().Location.Replace(Assembly.GetExecutingAssembly().ManifestModule.Name, "");//取执行程序目录
+                wcServerInf.DownloadFile(upDateServerURL + "AutoUpdate.xml", appDirPath + "AutoUpdate.xml");
             }
             catch (Exception e)
             {
